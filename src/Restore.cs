@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Restore : MonoBehaviour
+{
+	private void OnClick()
+	{
+		if (enabled) {
+            InAppBilling.QueryInventory();
+		}
+	}
+}
