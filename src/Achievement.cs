@@ -2,7 +2,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 
-public class Achievement   {
+public class Achievement : MonoBehaviour {
 
 	static Dictionary<string, int> achievements = null;
 

@@ -5,8 +5,8 @@ using UnityEngine;
 public class GoogleIABEventListener : MonoBehaviour
 {
 	public GameObject turnOfAdsButton, mySudoku;
-	private const string ADID = "com.drarotix.sudokugame.removeads";
-	private const string LVLID = "com.drarotix.sudokugame.unlocklvls";
+	private const string ADID = InAppBilling.AD_KEY;
+	private const string LVLID = InAppBilling.LEVEL_KEY;
 
 	
 	

@@ -9,7 +9,7 @@ public class HideTurnOffAds : MonoBehaviour {
 	{
 		if (!_isShift) {
 						float dy = 8, addction = 15;
-						if(globalVar.scene == scenes.LVList)
+						if(globalVar.scene == globalVar.runningScene.small)
 						{
 							dy-=5;
 							addction-=5;

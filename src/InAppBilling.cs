@@ -9,8 +9,8 @@ public class InAppBilling : MonoBehaviour
     }
 
     private const string IAB_KEY = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
-    private const string LEVEL_KEY = "com.garnedor.sudoku.unlocklvls";
-    private const string AD_KEY = "com.garnedor.sudoku.removeads";
+    public const string LEVEL_KEY = "com.garnedor.sudoku.unlocklvls";
+    public const string AD_KEY = "com.garnedor.sudoku.removeads";
     private static string[] SKUS = { AD_KEY, LEVEL_KEY };
 
     public Purchase Buy;

@@ -23,12 +23,12 @@ public class gameCycle : MonoBehaviour {
 			// falls into another branch instead of running this one again.
 			if(status == statusGame.inGameMode)
 			{
-				globalVar.stGame = statusGame.other;
-				// The status has already been set to other, so a back press during a sudoku
-				// animation leaves the game in other without returning to the menu.
+				// Back is ignored while a sudoku animation plays, so the game stays in game mode;
+				// the status becomes other only on the way to the main menu.
 				if(GetComponent<sudoku>().getStatusAnimation ())
 					return;
 				
+				globalVar.stGame = statusGame.other;
 				GetComponent<sudoku>().goToMainMenu();
 				audioSrc.PlayOneShot(backVoice);
 			}

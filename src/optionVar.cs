@@ -13,6 +13,10 @@ public class optionVar : MonoBehaviour {
 		// The sliders must be loaded before their values are read for the AudioSource volumes.
 		loadVolumeEffects();
 		loadVolumeMelody();
+		loadAutoRemoveNotes();
+		loadAutoSelect();
+		loadHighlightLines();
+		loadShowTimer();
 		
 		audioMusic.audio.volume = getVolumeMelody();
 		audioEffect.audio.volume = getVolumeEffects();

@@ -627,6 +627,7 @@ public class sudoku : MonoBehaviour
 		cancelEqualeNumberHighlight();
 		cancelIntersectionHighlight();
 		countHints--;
+		Flurry.EventUseHint();
 		hintsLabel.text = countHints.ToString();									// Displays the number of prompts on the desktop
 		if(countHints == 0) {
 			hintsLabel.text = string.Empty;
