@@ -91,7 +91,9 @@ public static class Scene
 		// main menu
 		GameObject menu = Obj("mainMenu", anchor, 0, 0);
 		menu.tag = "Menu";
-		Sprite("background", menu, 0, 0, true).gameObject.AddComponent<autoScaleMainBackground>().transform.localScale = new Vector3(720, 1280, 1);
+		UISprite menuBackground = Sprite("background", menu, 0, 0, true);
+		menuBackground.transform.localScale = new Vector3(720, 1280, 1);
+		menuBackground.gameObject.AddComponent<autoScaleMainBackground>();
 		string[] levels = { "Elementary", "Easy", "Medium", "Hard", "Expert" };
 		runButtonControl[] runs = new runButtonControl[5];
 		for (int i = 0; i < 5; i++)
@@ -195,7 +197,7 @@ public static class Scene
 		for (int i = 0; i < 4; i++)
 		{
 			GameObject row = Obj(rows[i], switches, 0, 150 - 100 * i);
-			Obj("Slider_" + rows[i], row, 200, 0).AddComponent<SliderControl>();
+			Sprite("Slider_" + rows[i], row, 200, 0, true).gameObject.AddComponent<SliderControl>();
 			Sprite(rows[i] + "Icon", row, -250, 0, true);
 		}
 		GameObject volume = Obj("Sounds", option, 0, -250);
