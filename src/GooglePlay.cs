@@ -30,8 +30,10 @@ public class GooglePlay : MonoBehaviour {
 
 	private void PopUpConnection(){
 		disableScreen.SetActive(false);
-		if (!GPGSAuthenticate.isOnline ())
+		if (!GPGSAuthenticate.isOnline ()) {
+						globalVar.stGame = statusGame.inNoConnectionPopUp;
 						NGUITools.SetActive (PopUp, true);
+		}
 	}
 	public void SubmitScore(string difficult, int score)
 	{

@@ -24,11 +24,10 @@ public class gameCycle : MonoBehaviour {
 			if(status == statusGame.inGameMode)
 			{
 				// Back is ignored while a sudoku animation plays, so the game stays in game mode;
-				// the status becomes other only on the way to the main menu.
+				// goToMainMenu sets other on the way to the main menu.
 				if(GetComponent<sudoku>().getStatusAnimation ())
 					return;
 				
-				globalVar.stGame = statusGame.other;
 				GetComponent<sudoku>().goToMainMenu();
 				audioSrc.PlayOneShot(backVoice);
 			}

@@ -1074,6 +1074,7 @@ public class sudoku : MonoBehaviour
 		if(animationIsPlay) {
 			return;
 		}
+		globalVar.stGame = statusGame.other;			// Back and the Save button both leave the game here
 		GetComponent<CrossingsScreens>().inverseCrossing(gameScreen, mainMenu);
 		AdController.Hide();
 		// Progress is saved when leaving to the menu. Notes are saved along with the board so they
