@@ -131,7 +131,8 @@ public class saveGame : MonoBehaviour {
 	public void updateMessage(UILabel message, UISprite playAgain, string name) {
 		message.text = opened.Count == 0 ? string.Empty : "Unlocked: " + string.Join(", ", opened.ToArray());
 		int i = System.Array.IndexOf(arrayDifficult, name);
-		bool nextOpen = i < 4 && PlayerPrefs.GetInt(arrayDifficult[i + 1] + "Lock") == 0;
+		// A lock not kept yet is seeded locked by runButtonControl.Awake (the menu sleeps during the tutorial).
+		bool nextOpen = i < 4 && PlayerPrefs.HasKey(arrayDifficult[i + 1] + "Lock") && PlayerPrefs.GetInt(arrayDifficult[i + 1] + "Lock") == 0;
 		playAgain.spriteName = nextOpen ? "TryIt(Win)" : "PlayAgain(Win)";
 	}
 
