@@ -29,7 +29,7 @@ public class GPGSEventListener : MonoBehaviour
 		int i;
 		for (i = 0; i < 5; i++)
 		{
-			prefsValue = PlayerPrefs.GetInt(scoreMode[i] + "BestScore");
+			prefsValue = PlayerPrefs.GetInt(scoreMode[i] + "BestScore", -1);
 			if (prefsValue != -1)
 				{
 					playServies.GetComponent<GooglePlay>().SubmitScore(scoreMode[i], prefsValue);
@@ -38,7 +38,7 @@ public class GPGSEventListener : MonoBehaviour
 
 			// The loop leaves i at 5, so this submits "OverallTotalScore", read from a key without
 			// the "BestScore" suffix.
-			prefsValue = PlayerPrefs.GetInt(scoreMode[i]);
+			prefsValue = PlayerPrefs.GetInt(scoreMode[i], -1);
 			if (prefsValue != -1)
 				{
 					playServies.GetComponent<GooglePlay>().SubmitScore(scoreMode[i], prefsValue);
