@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 static class Program
 {
-	const string Usage = "commands: tap PATH | back | wait S | pause | show [PATH]   options: --screen WxH --prefs FILE --offline";
+	const string Usage = "commands: tap PATH | back | wait S | pause | slide PATH V | show [PATH]   options: --screen WxH --prefs FILE --offline";
 
 	static void Main(string[] args)
 	{
@@ -46,6 +46,7 @@ static class Program
 			}
 			else if (cmd[0] == "wait" && cmd.Length == 2 && float.TryParse(cmd[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) Engine.Run(seconds);
 			else if (cmd[0] == "pause" && cmd.Length == 1) Engine.Broadcast("OnApplicationPause", true);
+			else if (cmd[0] == "slide" && cmd.Length == 2) Slide(cmd[1]);
 			else if (cmd[0] == "show" && cmd.Length == 1) Show();
 			else if (cmd[0] == "show") Show(cmd[1]);
 			else Console.WriteLine(Usage);
@@ -64,6 +65,22 @@ static class Program
 		Console.WriteLine(screens);
 		foreach (UILabel label in anchor.GetComponentsInChildren<UILabel>())
 			if (label.enabled && !string.IsNullOrEmpty(label.text)) Console.WriteLine(Path(label.transform, anchor) + ": " + label.text);
+	}
+
+	/// <summary>Drags the slider at PATH to the value after it, then runs a frame.</summary>
+	static void Slide(string pathAndValue)
+	{
+		string[] words = pathAndValue.Split(' ');
+		GameObject go = Scene.Find(words[0]);
+		float value;
+		if (words.Length != 2 || go == null || !go.activeInHierarchy || go.GetComponent<UISlider>() == null
+			|| !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+		{
+			Console.WriteLine(Usage);
+			return;
+		}
+		go.GetComponent<UISlider>().sliderValue = Mathf.Clamp01(value);
+		Engine.Frame();
 	}
 
 	static void Show(string path)
