@@ -28,12 +28,7 @@ public static class Scene
 	/// <summary>The object at PATH below the Anchor, inactive too; null if there is none.</summary>
 	public static GameObject Find(string path)
 	{
-		Transform t = Anchor();
-		foreach (string name in path.Split('/'))
-		{
-			if (t == null) return null;
-			t = t.FindChild(name);
-		}
+		Transform t = Anchor().FindChild(path);
 		return t == null ? null : t.gameObject;
 	}
 
