@@ -29,8 +29,7 @@ public class mySpin : MonoBehaviour
 			GetComponent<scaleCells>().actionScale(false);
 			
 			rotate = false;
-			// An all-zero quaternion is set here as the reset rotation.
-			mTrans.localRotation = new Quaternion(0, 0, 0, 0);
+			mTrans.localRotation = Quaternion.identity;
 		}
 	}
 	

@@ -206,12 +206,12 @@ namespace UnityEngine
 			}
 		}
 
-		// A rotation set is normalized; one of zero length reads as none.
+		// A rotation set is normalized; one of zero length is kept as it is, degenerate.
 		public Quaternion localRotation {
 			get { return _localRotation; }
 			set {
 				float n = (float)Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
-				_localRotation = n < 1e-6f ? Quaternion.identity : new Quaternion(value.x / n, value.y / n, value.z / n, value.w / n);
+				_localRotation = n < 1e-6f ? value : new Quaternion(value.x / n, value.y / n, value.z / n, value.w / n);
 			}
 		}
 

@@ -61,9 +61,14 @@ public class MenuTests : Game
 	{
 		StartPlayed();
 		Tap("mainMenu/Elementary", 1f);
+		// Back is ignored while a number flies, and works once it has landed
+		Tap("gameScreen/Hint");
+		Back(0f);
+		Assert.True(Active("gameScreen"));
+		Engine.Run(5f);
 		Back();
 		Assert.True(Active("mainMenu"));
-		Assert.False(Active("gameScreen"));
+		Assert.False(Active("gameScreen") || Active("QuitPopUp"));
 		Assert.Equal(1, PlayerPrefs.GetInt("HaveSave"));
 		Assert.True(Sprite("mainMenu/Elementary/Bookmark").enabled);
 		Tap("mainMenu/Elementary", 1f);
