@@ -24,10 +24,11 @@ public class PlayTests : Game
 		return First(k => At(k) == -1 && new Func<int, int, bool>[] { Row, Column, Square }.All(unit => Cells(j => j != k && At(j) == -1 && unit(j, k)).Any()));
 	}
 	static void Enter(int k, int digit) { Enter(k / 9, k % 9, digit); }
-	/// <summary>Notes a digit in an empty cell, fills that digit in the same row and tells whether the note stayed.</summary>
+	/// <summary>Notes a digit in an empty cell, fills that digit in the same row and tells whether the note stayed
+	/// (not the ninth of its digit, whose notes all go).</summary>
 	static bool NoteKept()
 	{
-		int c = First(k => At(k) == -1 && Cells(j => j != k && At(j) == -1 && Row(j, k)).Any()), r = First(j => j != c && At(j) == -1 && Row(j, c));
+		int c = First(k => At(k) == -1 && Cells(j => At(j) == Right(k)).Count() < 8 && Cells(j => j != k && At(j) == -1 && Row(j, k)).Any()), r = First(j => j != c && At(j) == -1 && Row(j, c));
 		Tap("gameScreen/Notes", 0.5f);
 		Tap(Place(r));
 		Tap(Button(Right(c)));
