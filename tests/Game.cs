@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -44,6 +45,10 @@ public abstract class Game : IDisposable
 	protected static int[][] Board() { return Root<FieldSudoku>().currentCells; }
 	protected static int[][] Solution() { return Root<FieldSudoku>().solutionCells; }
 	protected static string Cell(int x, int y) { return "gameScreen/field/" + (x / 3 * 3 + y / 3) + "/" + (x % 3 * 3 + y % 3); }
+	protected static string Button(int digit) { return "gameScreen/numButtons/numButton" + digit; }
+	protected static string Label(string path) { return Find(path).GetComponent<UILabel>().text; }
+	/// <summary>A wrong digit for the cell whose button still shows.</summary>
+	protected static int Wrong(int x, int y) { return Enumerable.Range(1, 9).First(d => d != Solution()[x][y] && Active(Button(d))); }
 
 	protected static void Tap(string path, float wait = 0f)
 	{
@@ -62,7 +67,7 @@ public abstract class Game : IDisposable
 	protected static void Enter(int x, int y, int digit)
 	{
 		Tap(Cell(x, y));
-		Tap("gameScreen/numButtons/numButton" + digit);
+		Tap(Button(digit));
 		for (int i = 0; i < 150 && Root<sudoku>().getStatusAnimation(); i++)
 			Engine.Frame();
 	}

@@ -9,8 +9,7 @@ public class PlayTests : Game
 	static int At(int k) { return Board()[k / 9][k % 9]; }
 	static int Right(int k) { return Solution()[k / 9][k % 9]; }
 	static string Place(int k) { return Cell(k / 9, k % 9); }
-	static string Button(int digit) { return "gameScreen/numButtons/numButton" + digit; }
-	static string Score() { return Find("gameScreen/Score").GetComponent<UILabel>().text; }
+	static string Score() { return Label("gameScreen/Score"); }
 	static int[] Cells(Func<int, bool> match) { return Enumerable.Range(0, 81).Where(match).ToArray(); }
 	static int First(Func<int, bool> match) { return Cells(match).First(); }
 	static int[] Framed() { return Cells(k => Sprite(Place(k) + "/Emphasis").enabled); }
@@ -124,7 +123,7 @@ public class PlayTests : Game
 		Assert.Equal(home.ToString(), button.localPosition.ToString());
 		Engine.Run(1.5f);	// the ninth of a digit spins its cells for a second
 		c = Plain();
-		int wrong = Enumerable.Range(1, 9).First(n => n != Right(c) && Active(Button(n)));
+		int wrong = Wrong(c / 9, c % 9);
 		button = Find(Button(wrong)).transform;
 		home = button.localPosition;
 		Tap(Place(c));
@@ -255,7 +254,7 @@ public class PlayTests : Game
 		Assert.Equal(Enumerable.Range(1, 9).Select(n => Cells(k => At(k) == n).Count() < 9), Enumerable.Range(1, 9).Select(n => Active(Button(n))));
 		int c = Plain();
 		// an error at 0 leaves 0; a hint brings nothing
-		Enter(c, Enumerable.Range(1, 9).First(n => n != Right(c) && Active(Button(n))));
+		Enter(c, Wrong(c / 9, c % 9));
 		Tap(Place(c));
 		Assert.Equal("0", Score());
 		Tap("gameScreen/Hint", 3f);

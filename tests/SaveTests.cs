@@ -8,14 +8,12 @@ public class SaveTests : Game
 	static readonly string[] Levels = { "Elementary", "Easy", "Medium", "Hard", "Expert" };
 	static readonly string[] Kept = { "SaveCells", "SaveSolution", "SaveNotes", "SaveHints", "SaveScore", "SaveSeconds", "SaveRate", "SaveSupScore", "SaveErrors", "HaveSave" };
 
-	static string Label(string path) { return Find(path).GetComponent<UILabel>().text; }
 	static string KeptGame() { return string.Join("|", Kept.Select(k => PlayerPrefs.GetString(k) + PlayerPrefs.GetInt(k))); }
 
 	/// <summary>A wrong digit for the cell whose button still shows, entered: one error.</summary>
 	static void EnterWrong(int x, int y)
 	{
-		int digit = Enumerable.Range(1, 9).First(d => d != Solution()[x][y] && Active("gameScreen/numButtons/numButton" + d));
-		Enter(x, y, digit);
+		Enter(x, y, Wrong(x, y));
 	}
 
 	[Fact]
@@ -29,7 +27,7 @@ public class SaveTests : Game
 		Tap("gameScreen/Hint", 3f);
 		EnterWrong(Empty()[0], Empty()[1]);
 		int last = Enumerable.Range(0, 81).Last(k => Board()[k / 9][k % 9] == -1);
-		int note = Enumerable.Range(1, 9).First(d => Active("gameScreen/numButtons/numButton" + d));
+		int note = Enumerable.Range(1, 9).First(d => Active(Button(d)));
 		Tap("gameScreen/Notes");
 		Enter(last / 9, last % 9, note);
 		Tap("gameScreen/Notes");

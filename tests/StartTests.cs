@@ -14,6 +14,6 @@ public class StartTests : Game
 		Assert.Equal(0, PlayerPrefs.GetInt("TutorialLevel"));
 		Assert.Contains("flurry: logEvent Finish Tutorial", Said());
 		Assert.False(Active("gameScreen/TutorialPanel"));
-		Assert.StartsWith("Time: ", Find("WinMenu/PopUp/Labels/Time").GetComponent<UILabel>().text);
+		Assert.StartsWith("Time: ", Label("WinMenu/PopUp/Labels/Time"));
 	}
 }
