@@ -26,7 +26,7 @@ public class GoogleIABEventListener : MonoBehaviour
 	
 	private void CheckPurchases(System.Collections.Generic.List<GooglePurchase> purchases){
 		foreach (var item in purchases) {
-				if(item.productId.ToString() == ADID ){
+				if(item.productId == ADID ){
 					
 					PlayerPrefs.SetString("AdBuy", ADID);
 
@@ -34,7 +34,7 @@ public class GoogleIABEventListener : MonoBehaviour
 					gameObject.GetComponent<HideTurnOffAds>().ShiftPanels();
 				}
 
-				if (item.productId.ToString () == LVLID && !PlayerPrefs.HasKey("ForUnlockLvl")) {
+				if (item.productId == LVLID && !PlayerPrefs.HasKey("ForUnlockLvl")) {
 					PlayerPrefs.SetInt("TutorialLevel", 0);
 					PlayerPrefs.SetInt ("ForUnlockLvl", 0);
 						PlayerPrefs.SetString ("LvlBuy", LVLID);

@@ -48,9 +48,8 @@ public class iosAutoScale : MonoBehaviour
 	void recalculateResolution(bool first = false)
 	{
 		Transform anchorChild = anchor.transform;
-		// The int cast drops any fraction, but the ratios are still computed in float.
-		float width = (int)Screen.width;
-		float height = (int)Screen.height;
+		float width = Screen.width;
+		float height = Screen.height;
 		
 		// Ratio below 1.4: the scale follows height, so 768 px of height gives a scale of 384.
 		if(isWideResolution())
@@ -155,22 +154,22 @@ public class iosAutoScale : MonoBehaviour
 	
 	bool isAverageResolution()
 	{
-		float width = (int)Screen.width;
-		float height = (int)Screen.height;
+		float width = Screen.width;
+		float height = Screen.height;
 		return (height/width > 1.4f && height/width < 1.7f);
 	}
 	
 	bool isWideResolution()
 	{
-		float width = (int)Screen.width;
-		float height = (int)Screen.height;
+		float width = Screen.width;
+		float height = Screen.height;
 		return (height/width < 1.4f);
 	}
 	
 	bool isLongResolution()
 	{
-		float width = (int)Screen.width;
-		float height = (int)Screen.height;
+		float width = Screen.width;
+		float height = Screen.height;
 		return (height/width > 1.7f);
 	}
 }

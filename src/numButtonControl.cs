@@ -15,7 +15,7 @@ public class numButtonControl : MonoBehaviour
 	void OnEnable()
 	{
 		// Each time the object is enabled its alpha goes back to fully visible.
-		TweenAlpha tmp = GetComponent<TweenAlpha>() as TweenAlpha;
+		TweenAlpha tmp = GetComponent<TweenAlpha>();
 		if(tmp != null)
 		{
 			tmp.Reset();

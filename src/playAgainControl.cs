@@ -60,13 +60,13 @@ public class playAgainControl : MonoBehaviour
 		// Only direct children of WinMenu are reversed, not deeper ones.
 		for(int i = 0; i < parentTransform.childCount; i++)
 		{
-			Transform child = (parentTransform.GetChild(i));
-			resetTweenAlpha tmp = child.GetComponent<resetTweenAlpha>() as resetTweenAlpha;
+			Transform child = parentTransform.GetChild(i);
+			resetTweenAlpha tmp = child.GetComponent<resetTweenAlpha>();
 			if(tmp != null)
 			{
 				tmp.playInvertedTween();
 			}
-			resetTweenScale tmp1 = child.GetComponent<resetTweenScale> () as resetTweenScale;
+			resetTweenScale tmp1 = child.GetComponent<resetTweenScale> ();
 			if(tmp1 != null)
 			{
 				tmp1.playInvertedTween();

@@ -574,7 +574,7 @@ public class sudoku : MonoBehaviour
 				tAlpha = TweenAlpha.Begin(backB.gameObject, duration, 0f);
 			} else {
 				if(notesMode) {
-					tAlpha = TweenAlpha.Begin(backB.gameObject, duration, 0f);;
+					tAlpha = TweenAlpha.Begin(backB.gameObject, duration, 0f);
 				} else {
 					tAlpha.eventReceiver = gameObject;
 					tAlpha.callWhenFinished = "destroyTweens";

@@ -39,8 +39,8 @@ public class tweenControler : MonoBehaviour {
 	public void setCellObject(GameObject oj){
 		cellObject = oj;
 		Vector3 vector = cellObject.transform.position - gameObject.transform.position;
-		positionDuration = (float)Mathf.Pow((Mathf.Pow(vector.x,2)+Mathf.Pow(vector.y,2)),0.5f)/1500.0f;
-		positionDuration = ((int)globalVar.scene==(int)globalVar.runningScene.small) ? positionDuration*2.3f
+		positionDuration = Mathf.Pow((Mathf.Pow(vector.x,2)+Mathf.Pow(vector.y,2)),0.5f)/1500.0f;
+		positionDuration = (globalVar.scene==globalVar.runningScene.small) ? positionDuration*2.3f
 			:positionDuration;
 	}
 	
