@@ -9,9 +9,9 @@ public class CellsControl : MonoBehaviour {
     public void selectCells()
     {
         // Passes this cell's object to sudoku; does nothing if that component is missing.
-        sudoku location = mysudoku.GetComponent<sudoku>();
-        if(location)
-        	location.selectedCell(gameObject,true);
+        sudoku game = mysudoku.GetComponent<sudoku>();
+        if(game)
+        	game.selectedCell(gameObject,true);
    
     }
 }

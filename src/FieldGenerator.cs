@@ -66,24 +66,24 @@ public partial class FieldGenerator
 			while (81 - countFilledCell >= 26 && counterHelp < 10000) {
 				counterHelp++;
 				int num = UnityEngine.Random.Range(0, 81 - countFilledCell);
-				int iii = 0;
-				int jjj = -1;
-				while (num != -1 && (iii != 8 || jjj != 8)) {
-					jjj++;
-					if (jjj == 9) {
-						jjj = 0;
-						iii++;
+				int row = 0;
+				int column = -1;
+				while (num != -1 && (row != 8 || column != 8)) {
+					column++;
+					if (column == 9) {
+						column = 0;
+						row++;
 					}
-					if (GameField[iii][jjj] == -1)
+					if (GameField[row][column] == -1)
 						num--;
-					if (num == -1 && cellNotFit(iii, jjj)) {
+					if (num == -1 && cellNotFit(row, column)) {
 						num++;
 					}
 				}
 				if (num == -1) {
 					countFilledCell++;
-					counterNumbers[GameFieldWithKeys[iii][jjj] - 1]++;
-					GameField[iii][jjj] = GameFieldWithKeys[iii][jjj];
+					counterNumbers[GameFieldWithKeys[row][column] - 1]++;
+					GameField[row][column] = GameFieldWithKeys[row][column];
 				}
 			}
 		}
@@ -131,28 +131,28 @@ public partial class FieldGenerator
 		if (counterNumbers[GameFieldWithKeys[i][j] - 1] == 8)
 			return true;
 
-		bool hasOtherPlaceInRow = true;
-		for (int k = 0; k < 9 && hasOtherPlaceInRow; k++)
+		bool onlyPlaceLeft = true;
+		for (int k = 0; k < 9 && onlyPlaceLeft; k++)
 			if (GameField[i][k] == -1 && k != j)
-				hasOtherPlaceInRow = false;
-		if (hasOtherPlaceInRow)
+				onlyPlaceLeft = false;
+		if (onlyPlaceLeft)
 			return true;
-		hasOtherPlaceInRow = true;
-		for (int k = 0; k < 9 && hasOtherPlaceInRow; k++)
+		onlyPlaceLeft = true;
+		for (int k = 0; k < 9 && onlyPlaceLeft; k++)
 			if (GameField[k][j] == -1 && k != i)
-				hasOtherPlaceInRow = false;
-		if (hasOtherPlaceInRow)
+				onlyPlaceLeft = false;
+		if (onlyPlaceLeft)
 			return true;
-		hasOtherPlaceInRow = true;
+		onlyPlaceLeft = true;
 		int A = i / 3 * 3;
 		int B = j / 3 * 3;
-		for (int k = 0; k < 9 && hasOtherPlaceInRow; k++) {
+		for (int k = 0; k < 9 && onlyPlaceLeft; k++) {
 			int a = A + k / 3;
 			int b = B + k % 3;
 			if (GameField[a][b] == -1 && (a != i || b != j))
-				hasOtherPlaceInRow = false;
+				onlyPlaceLeft = false;
 		}
-		if (hasOtherPlaceInRow)
+		if (onlyPlaceLeft)
 			return true;
 		return false;
 	}

@@ -73,9 +73,9 @@ public class gameCycle : MonoBehaviour {
 				globalVar.stGame = statusGame.other;
 				
 				var mainScreen = GetComponent<CrossingsScreens>().mainScreen;
-				var winScreen = GetComponent<CrossingsScreens>().tutorialScreen;
+				var tutorialScreen = GetComponent<CrossingsScreens>().tutorialScreen;
 				
-				GetComponent<CrossingsScreens>().inverseCrossing(winScreen, mainScreen);
+				GetComponent<CrossingsScreens>().inverseCrossing(tutorialScreen, mainScreen);
 				
 				audioSrc.PlayOneShot(backVoice);	
 			}

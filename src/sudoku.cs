@@ -68,11 +68,11 @@ public class sudoku : MonoBehaviour
 		}
 		for(int k = 0 ; k < field.childCount ; k++) {
 			if(field.GetChild(k).name.Length == 1) {
-				Transform temp2 = field.GetChild(k);
-				for(int l = 0 ; l < temp2.childCount ; l++) {
-					int x1 = temp2.GetChild(l).GetComponent<Coordinates>().getX();
-					int y1 = temp2.GetChild(l).GetComponent<Coordinates>().getY();
-					objectCells[x1][y1] = temp2.GetChild(l).gameObject;
+				Transform square = field.GetChild(k);
+				for(int l = 0 ; l < square.childCount ; l++) {
+					int x1 = square.GetChild(l).GetComponent<Coordinates>().getX();
+					int y1 = square.GetChild(l).GetComponent<Coordinates>().getY();
+					objectCells[x1][y1] = square.GetChild(l).gameObject;
 				}
 			}
 		}
@@ -81,12 +81,12 @@ public class sudoku : MonoBehaviour
 
 	#region Accessors
 	/// <summary>Sets the flag of the mark with the same numbers</summary>
-	public void set_OptionAutoSelect(bool flag)
+	public void setOptionAutoSelect(bool flag)
 	{
 		OptionAutoSelect = flag;
 	}
 	/// <summary>Gets the animation flag</summary>
-	public bool get_animationIsPlay()
+	public bool getAnimationIsPlay()
 	{
 		return animationIsPlay;
 	}
@@ -540,7 +540,7 @@ public class sudoku : MonoBehaviour
 	#endregion
 
 	#region Cell filling
-	/// <summary>if cell is select and he was empty, function return true, else return false</summary>>
+	/// <summary>if cell is select and he was empty, function return true, else return false</summary>
 	public bool cellIsSelectAndEmpty()
 	{
 		return cellIsSelect && getCurentCells()[cellSelectX][cellSelectY] == -1;

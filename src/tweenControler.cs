@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class tweenControler : MonoBehaviour {
 
-	bool flag=false;
+	bool isShaking=false;
 	Vector3 startPos, startRot;
 	Quaternion startRotQ;
 	float rotateDuration;
@@ -88,8 +88,8 @@ public class tweenControler : MonoBehaviour {
 	/// Called twice per error: first on arrival to shake, then after the shake to return.
 	/// </summary>
 	public void switchTweenTransform(){
-		if( flag ){
-			flag=false;
+		if( isShaking ){
+			isShaking=false;
 			
 			TweenPosition tweener1 = GetComponent<TweenPosition>();
 			// The return trip takes half of the flight time.
@@ -109,7 +109,7 @@ public class tweenControler : MonoBehaviour {
 			playerEffect.audioClip = sounds.errorFail;
 			playerEffect.play();
 			
-			flag=true;
+			isShaking=true;
 			GetComponent<TweenRotation>().eventReceiver = gameObject;
 			GetComponent<TweenRotation>().callWhenFinished = "rotateLeft";
 			GetComponent<TweenRotation>().duration = rotateDuration;

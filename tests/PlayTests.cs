@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3 to 9 and the score rules. Cells are counted 0 … 80, row by row.</summary>
+/// <summary>Playing a board: selection, numbers, notes, hints, the timer and the score rules. Cells are counted 0 … 80, row by row.</summary>
 public class PlayTests : Game
 {
 	static int At(int k) { return Board()[k / 9][k % 9]; }
