@@ -129,10 +129,10 @@ public class CrossingsScreens : MonoBehaviour {
 		NGUITools.SetActive(outScreen, true);
 		
 		// Moves up one full scene height; returnPanel fires when the tween ends.
-		var _tweenColumn1 = TweenPosition.Begin(outScreen, _duration, outScreen.transform.localPosition + new Vector3(0, _heightScene, 0) );
-		_tweenColumn1.method = UITweener.Method.EaseInOut;
-		_tweenColumn1.eventReceiver = this.gameObject;
-		_tweenColumn1.callWhenFinished = "returnPanel";
+		var outTween = TweenPosition.Begin(outScreen, _duration, outScreen.transform.localPosition + new Vector3(0, _heightScene, 0) );
+		outTween.method = UITweener.Method.EaseInOut;
+		outTween.eventReceiver = this.gameObject;
+		outTween.callWhenFinished = "returnPanel";
 	
 		blockedTouch.SetActive(true);
 	}	
@@ -144,10 +144,10 @@ public class CrossingsScreens : MonoBehaviour {
 		// Starts one scene height below and tweens back to the original position.
 		inScreen.transform.localPosition = inScreen.transform.localPosition - new Vector3(0, _heightScene, 0);
 
-		var _CTween = TweenPosition.Begin(inScreen, _duration,  inScreen.transform.localPosition + new Vector3(0, _heightScene, 0) );
-		_CTween.method = UITweener.Method.EaseInOut;
+		var inTween = TweenPosition.Begin(inScreen, _duration,  inScreen.transform.localPosition + new Vector3(0, _heightScene, 0) );
+		inTween.method = UITweener.Method.EaseInOut;
 		// No callback here, so blockedTouch stays as it was.
-		_CTween.callWhenFinished = string.Empty;
+		inTween.callWhenFinished = string.Empty;
 		
 	}
 	
@@ -159,16 +159,16 @@ public class CrossingsScreens : MonoBehaviour {
 		NGUITools.SetActive(outScreen, true);
 		
 		// The outgoing screen moves only half a height while the incoming one moves a full height.
-		var _tweenColumn1 = TweenPosition.Begin(outScreen, _duration, outScreen.transform.localPosition + new Vector3(0, _heightScene / 2, 0));
-		_tweenColumn1.method = UITweener.Method.EaseInOut;
-		_tweenColumn1.eventReceiver = this.gameObject;
-		_tweenColumn1.callWhenFinished = "returnPanel";
+		var outTween = TweenPosition.Begin(outScreen, _duration, outScreen.transform.localPosition + new Vector3(0, _heightScene / 2, 0));
+		outTween.method = UITweener.Method.EaseInOut;
+		outTween.eventReceiver = this.gameObject;
+		outTween.callWhenFinished = "returnPanel";
 		
 		inScreen.transform.localPosition = inScreen.transform.localPosition -  new Vector3(0, _heightScene, 0);
 		
-		var _fTween = TweenPosition.Begin(inScreen, _duration,  inScreen.transform.localPosition + new Vector3(0, _heightScene, 0) );
-		_fTween.method = UITweener.Method.EaseInOut;
-		_fTween.callWhenFinished = string.Empty;
+		var inTween = TweenPosition.Begin(inScreen, _duration,  inScreen.transform.localPosition + new Vector3(0, _heightScene, 0) );
+		inTween.method = UITweener.Method.EaseInOut;
+		inTween.callWhenFinished = string.Empty;
 		
 		blockedTouch.SetActive(true);
 
@@ -181,18 +181,18 @@ public class CrossingsScreens : MonoBehaviour {
 		NGUITools.SetActive(inScreen, true);
 		NGUITools.SetActive(outScreen, true);
 		
-		var _column1Out = TweenPosition.Begin(outScreen, _duration, outScreen.transform.localPosition - new Vector3(0, _heightScene, 0));
-		_column1Out.method = UITweener.Method.EaseInOut;
-		_column1Out.callWhenFinished = string.Empty;
+		var outTween = TweenPosition.Begin(outScreen, _duration, outScreen.transform.localPosition - new Vector3(0, _heightScene, 0));
+		outTween.method = UITweener.Method.EaseInOut;
+		outTween.callWhenFinished = string.Empty;
 
 		// Mirror of crossing: the incoming screen starts half a height above and the outgoing one
 		// drops a full height; here returnPanel is driven by the incoming tween.
 		inScreen.transform.localPosition = inScreen.transform.localPosition + new Vector3(0, _heightScene / 2, 0);
 		
-		var _column1In = TweenPosition.Begin(inScreen, _duration,  inScreen.transform.localPosition - new Vector3(0, _heightScene/2, 0) );
-		_column1In.method = UITweener.Method.EaseInOut;
-		_column1In.eventReceiver = this.gameObject;
-		_column1In.callWhenFinished = "returnPanel";
+		var inTween = TweenPosition.Begin(inScreen, _duration,  inScreen.transform.localPosition - new Vector3(0, _heightScene/2, 0) );
+		inTween.method = UITweener.Method.EaseInOut;
+		inTween.eventReceiver = this.gameObject;
+		inTween.callWhenFinished = "returnPanel";
 		
 		blockedTouch.SetActive(true);
 
@@ -206,10 +206,10 @@ public class CrossingsScreens : MonoBehaviour {
 		NGUITools.SetActive(outScreen, true);
 	
 		
-		var _column1Out = TweenPosition.Begin(outScreen, _duration, outScreen.transform.localPosition - new Vector3(0, _heightScene, 0));
-		_column1Out.method = UITweener.Method.EaseInOut;
-		_column1Out.eventReceiver = this.gameObject;
-		_column1Out.callWhenFinished = "returnPanel";
+		var outTween = TweenPosition.Begin(outScreen, _duration, outScreen.transform.localPosition - new Vector3(0, _heightScene, 0));
+		outTween.method = UITweener.Method.EaseInOut;
+		outTween.eventReceiver = this.gameObject;
+		outTween.callWhenFinished = "returnPanel";
 		
 		blockedTouch.SetActive(true);
 

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-public partial class FieldGenerator
+public class FieldGenerator
 {
     private const int three = 3;
     private int[][] GameFieldWithKeys;
